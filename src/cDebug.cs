@@ -1,0 +1,9 @@
+/*
+ * Debug switches.
+ */
+
+
+public class cDebug
+{
+	public static bool m_isShuffleDeck = true;
+}
