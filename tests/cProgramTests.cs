@@ -106,12 +106,40 @@ public class cProgramTests : cTestBase
 	
 	
 	[Fact]
+	public void quitFromTheGameSendsTheSecondsPlayedAndSaves()
+	{
+		cPlayer. addLevels();
+		Host. m_afterFrame = () =>
+		{
+			if (Application. loadedLevelName == "MainMenu")
+			{
+				Application. LoadLevel("Game");
+			}
+			else if (Application. loadedLevelName == "Game" && Host. m_levelFrame == 126)
+			{
+				Application. Quit();
+			}
+		};
+		
+		Host. run("Intro");
+		
+		Assert. Contains("analytics event playTime: rules = juvenile seconds = 2", m_log. ToString());
+		Assert. True(File. Exists(Application. persistentDataPath + "/data.xml"));
+	}
+	
+	
+	[Fact]
 	public void screenshotKeyCapturesTheNextFreeNumber()
 	{
 		File. WriteAllText(Application. persistentDataPath + "/screenshot1.png", string.Empty);
 		cPlayer. addLevels();
 		Host. m_afterFrame = () =>
 		{
+			if (Application. loadedLevelName != "MainMenu")
+			{
+				return;
+			}
+			
 			if (Host. m_levelFrame == 1)
 			{
 				Input. m_keysDown. Add(KeyCode. F12);

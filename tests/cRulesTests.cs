@@ -41,6 +41,14 @@ public class cRulesTests : cTestBase
 		Assert. False(juvenile. isCanAddThatCardsToTableau(new List<cCard> { open(JACK, HEARTS) }, tableau, cEnums.eSPECIAL_RULES. NONE));
 		lay(tableau);
 		Assert. True(juvenile. isCanAddThatCardsToTableau(new List<cCard> { open(FIVE, HEARTS) }, tableau, cEnums.eSPECIAL_RULES. NONE));
+		lay(tableau, open(FIVE, SPADES));
+		juvenile. m_tableausRules. m_buildOrder = cEnums.eBUILD_ORDER. UP;
+		juvenile. m_tableausRules. m_suitOrder = cEnums.eSUIT_ORDER. ALTERNATE_COLOR;
+		Assert. True(juvenile. isCanAddThatCardsToTableau(new List<cCard> { open(SIX, HEARTS) }, tableau, cEnums.eSPECIAL_RULES. NONE));
+		Assert. False(juvenile. isCanAddThatCardsToTableau(new List<cCard> { open(SIX, CLUBS) }, tableau, cEnums.eSPECIAL_RULES. NONE));
+		Assert. False(juvenile. isCanAddThatCardsToTableau(new List<cCard> { open(FOUR, HEARTS) }, tableau, cEnums.eSPECIAL_RULES. NONE));
+		juvenile. m_tableausRules. m_isNeedCheckOrderBeforeAddToTableau = false;
+		Assert. True(juvenile. isCanAddThatCardsToTableau(new List<cCard> { open(FOUR, HEARTS) }, tableau, cEnums.eSPECIAL_RULES. NONE));
 		
 		cGameData pyramid = play("pyramid");
 		tableau = pyramid. m_tableaus[27];
@@ -86,11 +94,13 @@ public class cRulesTests : cTestBase
 		Assert. False(juvenile. checkForVictory());
 		
 		List<cCard> cards = juvenile. createDeck();
-		for (int i = 0; i < cards. Count; ++i)
+		for (int i = 0; i < cards. Count - 1; ++i)
 		{
 			juvenile. m_foundations[i / 13]. addCard(cards[i]);
 		}
 		
+		Assert. False(juvenile. checkForVictory());
+		juvenile. m_foundations[3]. addCard(cards[51]);
 		Assert. True(juvenile. checkForVictory());
 	}
 	
