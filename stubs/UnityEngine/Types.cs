@@ -16,12 +16,6 @@ namespace UnityEngine
 			this. y = y;
 			this. z = z;
 		}
-		
-		
-		public override string ToString()
-		{
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 	
 	
