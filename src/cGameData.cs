@@ -10,6 +10,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 public class cGameData : MonoBehaviour
 {
@@ -313,13 +314,13 @@ public class cGameData : MonoBehaviour
 				string attrname = "gridShiftX";
 				if (node. Attributes. GetNamedItem(attrname) != null)
 				{
-					shiftX = System.Single.Parse(node. Attributes. GetNamedItem(attrname). InnerText);
+					shiftX = System.Single.Parse(node. Attributes. GetNamedItem(attrname). InnerText, CultureInfo. InvariantCulture);
 				}
 				
 				attrname = "gridShiftY";
 				if (node. Attributes. GetNamedItem(attrname) != null)
 				{
-					shiftY = System.Single.Parse(node. Attributes. GetNamedItem(attrname). InnerText);
+					shiftY = System.Single.Parse(node. Attributes. GetNamedItem(attrname). InnerText, CultureInfo. InvariantCulture);
 				}
 				
 				// This shift is global and is read by every later gridToRealX call, so
@@ -417,8 +418,8 @@ public class cGameData : MonoBehaviour
 			{
 				// mx and my are grid units; with no special shift, mx 1 and my 0 give a position
 				// of (-490, 0, 0).
-				float mx = System.Single.Parse(node. Attributes. GetNamedItem("mx"). InnerText);
-				float my = System.Single.Parse(node. Attributes. GetNamedItem("my"). InnerText);
+				float mx = System.Single.Parse(node. Attributes. GetNamedItem("mx"). InnerText, CultureInfo. InvariantCulture);
+				float my = System.Single.Parse(node. Attributes. GetNamedItem("my"). InnerText, CultureInfo. InvariantCulture);
 				
 				debugInfo += "deskPos = " + mx + ", " + my + "\n";
 				
@@ -426,8 +427,8 @@ public class cGameData : MonoBehaviour
 			}
 			else if (node. Name == "deskPos2")
 			{
-				float mx = System.Single.Parse(node. Attributes. GetNamedItem("mx"). InnerText);
-				float my = System.Single.Parse(node. Attributes. GetNamedItem("my"). InnerText);
+				float mx = System.Single.Parse(node. Attributes. GetNamedItem("mx"). InnerText, CultureInfo. InvariantCulture);
+				float my = System.Single.Parse(node. Attributes. GetNamedItem("my"). InnerText, CultureInfo. InvariantCulture);
 				
 				debugInfo += "deskPos2 = " + mx + ", " + my + "\n";
 				
@@ -442,9 +443,14 @@ public class cGameData : MonoBehaviour
 				for (int j = 0; j < node. ChildNodes. Count; ++j)
 				{
 					XmlNode slot = node. ChildNodes[j];
+					// Comments inside a section are skipped, as at the top level.
+					if (slot. NodeType == XmlNodeType. Comment)
+					{
+						continue;
+					}
 					
-					float mx = System.Single.Parse(slot. Attributes. GetNamedItem("mx"). InnerText);
-					float my = System.Single.Parse(slot. Attributes. GetNamedItem("my"). InnerText);
+					float mx = System.Single.Parse(slot. Attributes. GetNamedItem("mx"). InnerText, CultureInfo. InvariantCulture);
+					float my = System.Single.Parse(slot. Attributes. GetNamedItem("my"). InnerText, CultureInfo. InvariantCulture);
 					
 					debugInfo += "foundation = " + mx + ", " + my + "\n";
 					
@@ -478,16 +484,20 @@ public class cGameData : MonoBehaviour
 					// cards-shift is given as "x,y": "0,30" sets the X shift to 0 and the Y shift
 					// to 30. Both parts are required, or the index or the parse throws.
 					string[] shifts = attr_cards_shift.InnerText.Split( new char[] {','} );
-					m_shiftCardsOnTableauByX = System.Single. Parse(shifts[0]);
-					m_shiftCardsOnTableauByY = System.Single. Parse(shifts[1]);
+					m_shiftCardsOnTableauByX = System.Single. Parse(shifts[0], CultureInfo. InvariantCulture);
+					m_shiftCardsOnTableauByY = System.Single. Parse(shifts[1], CultureInfo. InvariantCulture);
 				}
 				
 				for (int j = 0; j < node. ChildNodes. Count; ++j)
 				{
 					XmlNode slot = node. ChildNodes[j];
+					if (slot. NodeType == XmlNodeType. Comment)
+					{
+						continue;
+					}
 					
-					float mx = System.Single.Parse(slot. Attributes. GetNamedItem("mx"). InnerText);
-					float my = System.Single.Parse(slot. Attributes. GetNamedItem("my"). InnerText);
+					float mx = System.Single.Parse(slot. Attributes. GetNamedItem("mx"). InnerText, CultureInfo. InvariantCulture);
+					float my = System.Single.Parse(slot. Attributes. GetNamedItem("my"). InnerText, CultureInfo. InvariantCulture);
 					
 					// Both start-count attributes are required on every tableau slot.
 					int numClose = int.Parse(slot. Attributes. GetNamedItem("numCloseCardsAtStart"). InnerText);
@@ -527,6 +537,10 @@ public class cGameData : MonoBehaviour
 				for (int j = 0; j < node. ChildNodes. Count; ++j)
 				{
 					XmlNode slot = node. ChildNodes[j];
+					if (slot. NodeType == XmlNodeType. Comment)
+					{
+						continue;
+					}
 					
 					// Unlike the other sections, free cell coordinates are parsed as int, so a
 					// value such as "1.5" throws here.

@@ -9,6 +9,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 
 public class cGlobal : MonoBehaviour
@@ -205,8 +206,8 @@ public class cGlobal : MonoBehaviour
 		sw. WriteLine("<?xml version='1.0' encoding='windows-1251' ?>");
 		sw. WriteLine("<data>");
 		
-		sw. WriteLine("\t<gameVolume>" + m_gameVolume + "</gameVolume>");
-		sw. WriteLine("\t<musicVolume>" + m_musicVolume + "</musicVolume>");
+		sw. WriteLine("\t<gameVolume>" + m_gameVolume. ToString(CultureInfo. InvariantCulture) + "</gameVolume>");
+		sw. WriteLine("\t<musicVolume>" + m_musicVolume. ToString(CultureInfo. InvariantCulture) + "</musicVolume>");
 		
 		sw. WriteLine("\t<backgroundIndex>" + m_backgroundIndex + "</backgroundIndex>");
 		sw. WriteLine("\t<cardsBackIndex>" + m_cardsBackIndex + "</cardsBackIndex>");
@@ -214,7 +215,7 @@ public class cGlobal : MonoBehaviour
 		
 		foreach (KeyValuePair<string, float> pair in m_bestTimes)
 		{
-			sw. WriteLine("\t<best-time rules='" + pair. Key + "' time='" + pair. Value + "' />");
+			sw. WriteLine("\t<best-time rules='" + pair. Key + "' time='" + pair. Value. ToString(CultureInfo. InvariantCulture) + "' />");
 		}
 		
 		sw. WriteLine("</data>");
@@ -265,31 +266,38 @@ public class cGlobal : MonoBehaviour
 		{
 			XmlNode node = xmlNodes[0]. ChildNodes[i];
 			
-			if (node. Name == "gameVolume")
+			// A value that fails to parse, or a best time without its attributes, keeps its default.
+			try
 			{
-				m_gameVolume = System.Single. Parse(node. InnerText);
+				if (node. Name == "gameVolume")
+				{
+					m_gameVolume = System.Single. Parse(node. InnerText, CultureInfo. InvariantCulture);
+				}
+				else if (node. Name == "musicVolume")
+				{
+					m_musicVolume = System.Single. Parse(node. InnerText, CultureInfo. InvariantCulture);
+				}
+				else if (node. Name == "backgroundIndex")
+				{
+					m_backgroundIndex = System.Int32. Parse(node. InnerText);
+				}
+				else if (node. Name == "cardsBackIndex")
+				{
+					m_cardsBackIndex = System.Int32. Parse(node. InnerText);
+				}
+				else if (node. Name == "cardsSetIndex")
+				{
+					m_cardsSetIndex = System.Int32. Parse(node. InnerText);
+				}
+				else if (node. Name == "best-time")
+				{
+					string rules = node. Attributes. GetNamedItem("rules"). InnerText;
+					float time = System.Single. Parse(node. Attributes. GetNamedItem("time"). InnerText, CultureInfo. InvariantCulture);
+					m_bestTimes[rules] = time;
+				}
 			}
-			else if (node. Name == "musicVolume")
+			catch
 			{
-				m_musicVolume = System.Single. Parse(node. InnerText);
-			}
-			else if (node. Name == "backgroundIndex")
-			{
-				m_backgroundIndex = System.Int32. Parse(node. InnerText);
-			}
-			else if (node. Name == "cardsBackIndex")
-			{
-				m_cardsBackIndex = System.Int32. Parse(node. InnerText);
-			}
-			else if (node. Name == "cardsSetIndex")
-			{
-				m_cardsSetIndex = System.Int32. Parse(node. InnerText);
-			}
-			else if (node. Name == "best-time")
-			{
-				string rules = node. Attributes. GetNamedItem("rules"). InnerText;
-				float time = System.Single. Parse(node. Attributes. GetNamedItem("time"). InnerText);
-				m_bestTimes[rules] = time;
 			}
 		}
 	}

@@ -51,6 +51,14 @@ public class cProgramTests : cTestBase
 		cGlobal. m_backgroundIndex = 5;
 		cGlobal. init();
 		Assert. Equal(1, cGlobal. m_backgroundIndex);
+		
+		restart();
+		Host. m_objects. Clear();
+		File. WriteAllText(Application. persistentDataPath + "/data.xml", "<data><gameVolume>loud</gameVolume><best-time time='5' /><backgroundIndex>4</backgroundIndex></data>");
+		cGlobal. init();
+		Assert. Equal(1.0f, AudioListener. volume);
+		Assert. Equal(4, cGlobal. m_backgroundIndex);
+		Assert. Contains("QuitListener", Host. m_objects. Select(obj => obj. name));
 	}
 	
 	
@@ -166,6 +174,12 @@ public class cProgramTests : cTestBase
 		
 		cGameData juvenile = new cGameData("juvenile");
 		Assert. Equal(-630.0f, juvenile. m_deck. m_pos. x);
+		
+		string rules = System.AppContext. BaseDirectory + "Resources/rules/";
+		File. WriteAllText(rules + "commented.xml", File. ReadAllText(rules + "juvenile.xml"). Replace("<slot ", "<!-- slot --><slot "));
+		cGameData commented = new cGameData("commented");
+		File. Delete(rules + "commented.xml");
+		Assert. Equal(new int[] { 4, 8, 1 }, new int[] { commented. m_foundations. Count, commented. m_tableaus. Count, commented. m_freecells. Count });
 		
 		Assert. Equal(new int[] { 7, 7, 7 }, cGlobal. createUniformArray(3, 7));
 	}
