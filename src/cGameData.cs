@@ -521,9 +521,9 @@ public class cGameData : MonoBehaviour
 					if (slot.Attributes. GetNamedItem("lockedBy") != null)
 					{
 						string[] indexes = slot.Attributes. GetNamedItem("lockedBy"). InnerText.Split( new char[] {','} );
-						foreach (string name in indexes)
+						foreach (string index in indexes)
 						{
-							tableau. m_tableauLockedBy.Add(int.Parse(name));
+							tableau. m_tableauLockedBy.Add(int.Parse(index));
 						}
 					}
 					
@@ -549,17 +549,17 @@ public class cGameData : MonoBehaviour
 					
 					Vector3 pos = cGlobal. gridToReal(mx, my);					
 					
-					cCardRoots tableau = new cCardRoots();
-					tableau. m_rootType = cEnums.eROOT_TYPE. FREE_CELL;
-					tableau. m_pos = pos;
-					tableau. m_cards = new List<cCard>();
+					cCardRoots freecell = new cCardRoots();
+					freecell. m_rootType = cEnums.eROOT_TYPE. FREE_CELL;
+					freecell. m_pos = pos;
+					freecell. m_cards = new List<cCard>();
 					// Free cells receive no cards at the start.
-					tableau. m_numOpenCardsOnTableau = 0;
-					tableau. m_numCloseCardsOnTableau = 0;
+					freecell. m_numOpenCardsOnTableau = 0;
+					freecell. m_numCloseCardsOnTableau = 0;
 										
-					tableau.m_rootIndex = m_freecells.Count;
+					freecell.m_rootIndex = m_freecells.Count;
 					
-					m_freecells. Add(tableau);
+					m_freecells. Add(freecell);
 				}
 			}
 			else if (node. Name == "buildOnFoundationsRules")
