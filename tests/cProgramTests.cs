@@ -1,5 +1,5 @@
 /*
- * The program's jobs run as the example runs them: start, settings, menu, deal, quit, screenshot
+ * What the program does, run as the example runs it: start, settings, menu, deal, quit, screenshot
  * and the grid mapping.
  */
 using System.IO;
